@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class trigerstart : MonoBehaviour {
+    public AudioClip planeairportnear;
+    public AudioSource planesource; 
+    // Use this for initialization
+    void Start () {
+	
+	}
+
+    void OnTriggerExit(Collider col)
+    {
+        if(col.gameObject.tag=="Playertest")
+        {
+        }
+    }
+
+    void OnTriggerEnter(Collider col)
+    {
+        if(col.gameObject.tag=="Playertest")
+        {
+            // Entering hides the throttle hint and turns engine particles back on, which other
+            // triggers switch off.
+            Gamemanagermain.Instance.trotlespeedupimg.SetActive(false);
+            Gamemanagermain.Instance.particlesengine.SetActive(true);
+            planesource.clip = planeairportnear;
+            planesource.Play();
+        }
+    }
+    // Update is called once per frame
+    void Update () {
+	
+	}
+}
