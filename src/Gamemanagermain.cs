@@ -208,7 +208,7 @@ public class Gamemanagermain : MonoBehaviour {
 		timeplay = true;
 	}
 	public void onquit(){
-		quitpanel.SetActive (false);
+		quitpanel.SetActive (true);
 		Time.timeScale = 0;
 		AudioListener.volume = 0;
 	}

@@ -224,7 +224,7 @@ public class manager : MonoBehaviour {
 	public void onrestartlvlfail()
 	{	
 		levelfailpanel.SetActive(false);
-		Application.LoadLevel (3);
+		Application.LoadLevel (4);
 		Time.timeScale=1;
 	
 		AudioListener.volume=1;
