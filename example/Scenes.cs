@@ -148,7 +148,6 @@ public class CityScene
     public readonly Rigidbody busBody;
     public readonly Collider busCollider;
     public readonly ParkingManager parkingBay;
-    public readonly activecontrols controls;
 
     public CityScene()
     {
@@ -165,6 +164,6 @@ public class CityScene
         parkingBay = new GameObject("ParkingBay").AddComponent<ParkingManager>();
         Engine.Set(parkingBay, "rcc", bus.AddComponent<RCC_CarControllerV3>());
         Scenes.Hide(Engine.Get<GameObject>(parkingBay, "dropenemy"));
-        controls = new GameObject("Controls").AddComponent<activecontrols>();
+        new GameObject("Controls").AddComponent<activecontrols>();
     }
 }
