@@ -146,12 +146,12 @@ public class Gamemanagermain : MonoBehaviour {
 		// way, so the timer also stops when ads are off.
 		if (PlayerPrefs.GetInt ("Removeads", 0) == 0) {
 			timeplay = false;
-			PlayerPrefs.SetInt ("loadlevel",0); // as soon as the levels get failed the it the indicator is assigned back to zero so that it can be loaded agiin...
 			AdsManager.Instance.levelfailed ();
 			AdsManager.Instance.hideBannerD ();
 			AdsManager.Instance.showBanner ();
 			Time.timeScale = 0f;
 		}
+		PlayerPrefs.SetInt ("loadlevel",0); // as soon as the levels get failed the it the indicator is assigned back to zero so that it can be loaded agiin...
 		levelfailpanel.SetActive (true);
 		Time.timeScale = 0;
 		controlpanel.SetActive (false);
@@ -170,7 +170,8 @@ public class Gamemanagermain : MonoBehaviour {
 		AudioListener.volume = 1;
 	}
 	public void onRestartpausepanel(){
-		levelfailpanel.SetActive (false);
+		pausepanel.SetActive (false);
+		Application.LoadLevel (Application.loadedLevel);
 		Time.timeScale = 1;
 		AudioListener.volume = 1;
 		AdsManager.Instance.ShowInterstitail();

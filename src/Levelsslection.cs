@@ -576,9 +576,8 @@ public class Levelsslection : MonoBehaviour
         {
             Lockimage.SetActive(false);
         }
-        // Only Lockimage is tested, so for plane 2 the select button depends on Lockimage and not
-        // on Lockimage1.
-        if (Lockimage.activeSelf)
+        // Plane 1's select button follows Lockimage, plane 2's follows Lockimage1.
+        if (currentplane == 2 ? Lockimage1.activeSelf : Lockimage.activeSelf)
         {
 
             shownbtn = true;

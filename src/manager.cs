@@ -232,7 +232,8 @@ public class manager : MonoBehaviour {
 	
 	public void onRestartpausepanel()
 	{
-		levelfailpanel.SetActive(false);
+		pausepanel.SetActive(false);
+		Application.LoadLevel (Application.loadedLevel);
 		Time.timeScale=1;
 		AudioListener.volume=1;
 	}

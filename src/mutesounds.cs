@@ -27,12 +27,14 @@ public class mutesounds : MonoBehaviour
             AudioListener.volume = 0f;
             muteButton.SetActive(true);
             enableButton.SetActive(false);
+            muted = true;
         }
         if (PlayerPrefs.GetString("Sound") == "enabled")
         {
             AudioListener.volume = 1f;
             muteButton.SetActive(false);
             enableButton.SetActive(true);
+            muted = false;
         }
 
         // Music is checked after sound, so its saved state decides the final volume when both keys
@@ -42,12 +44,14 @@ public class mutesounds : MonoBehaviour
             AudioListener.volume = 0f;
             musicbtn.SetActive(true);
             musicenableButton.SetActive(false);
+            soundmute = true;
         }
         if (PlayerPrefs.GetString("Music") == "enabled")
         {
             AudioListener.volume = 1f;
             musicbtn.SetActive(false);
             musicenableButton.SetActive(true);
+            soundmute = false;
         }
     }
 

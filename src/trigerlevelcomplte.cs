@@ -9,14 +9,20 @@ public class trigerlevelcomplte : MonoBehaviour {
 
     void OnTriggerEnter(Collider col)
     {
-        
+        if (col.gameObject.tag == "Playertest")
+        {
+            timerlvlcomp = 0;
+        }
     }
 
     void OnTriggerStay(Collider col)
     {
-        // Counts time for any collider inside, not only the player, and never resets, so the 35
-        // seconds can add up over visits.
-        timerlvlcomp += Time.deltaTime;
+        // Counts time for the player only, and its entry resets it, so the 35 seconds count one
+        // stay.
+        if (col.gameObject.tag == "Playertest")
+        {
+            timerlvlcomp += Time.deltaTime;
+        }
         if (timerlvlcomp > 35f)
         {
             if (col.gameObject.tag == "Playertest")

@@ -10,15 +10,18 @@ public class trigerlowalitude : MonoBehaviour {
 	}
     void OnTriggerStay(Collider col)
     {
-        // Any collider adds time, and exit does not reset it, so repeated visits add up.
-        timeralitude += Time.deltaTime;
+        // Only the plane adds time, and its exit resets it, so the time counts one stay.
+        if (col.gameObject.tag == "Playertest")
+        {
+            timeralitude += Time.deltaTime;
+        }
 
         if (timeralitude>5f)
         {
             Debug.Log("Low Altitude stay");
             Gamemanagermain.Instance.lowalitude.SetActive(true);
         }
-        // The warning shows after 5 seconds in total; past 30 the fail panel shows and the game
+        // The warning shows after 5 seconds; past 30 the fail panel shows and the game
         // pauses.
         if(timeralitude>30)
         {
@@ -34,6 +37,7 @@ public class trigerlowalitude : MonoBehaviour {
         {
 
             Debug.Log("Low Altitude exxxiitt");
+            timeralitude = 0;
             Gamemanagermain.Instance.lowalitude.SetActive(false);
         }
     }

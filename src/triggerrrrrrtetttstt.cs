@@ -46,9 +46,9 @@ public class triggerrrrrrtetttstt : MonoBehaviour {
     void OnTriggerEnter(Collider col)
     {
 
-        // Any collider can count a hit and play the sound; after one, timer = 10 blocks another
-        // for 5 seconds.
-        if (timer < 5)
+        // Only the plane's first pass counts a hit, and any collider plays the sound; after a hit,
+        // timer = 10 blocks another for 5 seconds.
+        if (timer < 5 && col.gameObject.tag == "Playertest" && grandChild.activeSelf)
         {
             counter++;
             timer = 10;

@@ -44,6 +44,10 @@ public class CityTests : SceneTest
         Assert.Equal(0, PlayerPrefs.GetInt("coins"));
         busStop.onnextlevel();
         Assert.Equal(2, Engine.SceneAsked);
+        busStop.onpause();
+        busStop.onRestartpausepanel();
+        Assert.Equal(4, Engine.SceneAsked);
+        Assert.False(busStop.pausepanel.activeSelf);
         busStop.onmainmenu();
         Assert.Equal(1, Engine.SceneAsked);
         busStop.onRestart();

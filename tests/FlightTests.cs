@@ -61,6 +61,11 @@ public class FlightTests : SceneTest
         Assert.Equal(0, Time.timeScale);
         game.onnextlevel();
         Assert.Equal(2, Engine.SceneAsked);
+        game.onpause();
+        game.onRestartpausepanel();
+        Assert.Equal(3, Engine.SceneAsked);
+        Assert.False(game.pausepanel.activeSelf);
+        Assert.Equal(1, Time.timeScale);
         game.onmainmenu();
         Assert.Equal(1, Engine.SceneAsked);
         Assert.Equal(1, PlayerPrefs.GetInt("inters"));
@@ -97,10 +102,19 @@ public class FlightTests : SceneTest
         Transform ring = flight.ring.transform;
         Assert.True(ring.GetChild(0).gameObject.activeSelf);
         Assert.False(ring.GetChild(1).gameObject.activeSelf);
+        flight.ring.gameObject.SendMessage("OnTriggerEnter", flight.enemy);
+        Engine.Frame(0.1f);
+        Assert.Equal("0 / 3", flight.ring.counts.text);
         flight.ring.gameObject.SendMessage("OnTriggerEnter", flight.planeCollider);
         Engine.Frame(0.1f);
         Assert.False(ring.GetChild(0).gameObject.activeSelf);
         Assert.True(ring.GetChild(1).gameObject.activeSelf);
+        Assert.Equal("1 / 3", flight.ring.counts.text);
+
+        // Passing the same ring again later counts nothing more.
+        Engine.Frame(6);
+        flight.ring.gameObject.SendMessage("OnTriggerEnter", flight.planeCollider);
+        Engine.Frame(0.1f);
         Assert.Equal("1 / 3", flight.ring.counts.text);
     }
 
@@ -137,10 +151,19 @@ public class FlightTests : SceneTest
     public void LowAltitudeWarnsThenFails()
     {
         FlightScene flight = Fly(2);
+        // A short visit, left again, and an enemy in the zone add nothing to the next stay.
+        for (int second = 1; second <= 4; second++)
+        {
+            Engine.Frame(1);
+            flight.lowAltitude.gameObject.SendMessage("OnTriggerStay", flight.planeCollider);
+            flight.lowAltitude.gameObject.SendMessage("OnTriggerStay", flight.enemy);
+        }
+        flight.lowAltitude.gameObject.SendMessage("OnTriggerExit", flight.planeCollider);
         for (int second = 1; second <= 31; second++)
         {
             Engine.Frame(1);
             flight.lowAltitude.gameObject.SendMessage("OnTriggerStay", flight.planeCollider);
+            flight.lowAltitude.gameObject.SendMessage("OnTriggerStay", flight.enemy);
             Assert.Equal(second > 5 && second <= 30, flight.game.lowalitude.activeSelf);
         }
         Assert.True(flight.game.levelfailpanel.activeSelf);
@@ -151,10 +174,15 @@ public class FlightTests : SceneTest
     public void LandingZoneCompletesTheLevelOnceAfter35Seconds()
     {
         FlightScene flight = Fly(1);
+        // A first touch-down of 30 s that leaves the zone, and an enemy in it, add nothing.
+        Engine.Frame(30);
+        flight.landingZone.gameObject.SendMessage("OnTriggerStay", flight.planeCollider);
+        flight.landingZone.gameObject.SendMessage("OnTriggerEnter", flight.planeCollider);
         for (int stay = 1; stay <= 9; stay++)
         {
             Engine.Frame(5);
             flight.landingZone.gameObject.SendMessage("OnTriggerStay", flight.planeCollider);
+            flight.landingZone.gameObject.SendMessage("OnTriggerStay", flight.enemy);
             Assert.Equal(stay >= 8, flight.game.levelcompletepanel.activeSelf);
         }
         Assert.Equal(1000, PlayerPrefs.GetInt("coins"));

@@ -105,12 +105,12 @@ public class MenuTests : SceneTest
 
         sounds.onClick();
         Assert.Equal(0, AudioListener.volume);
-        Assert.Equal("muted", PlayerPrefs.GetString("Sound"));
+        Assert.Equal("enabled", PlayerPrefs.GetString("Sound"));
         Assert.Equal("muted", PlayerPrefs.GetString("Music"));
         Assert.True(sounds.musicbtn.activeSelf);
         sounds.onClick();
         Assert.Equal(1, AudioListener.volume);
-        Assert.Equal("enabled", PlayerPrefs.GetString("Sound"));
+        Assert.Equal("muted", PlayerPrefs.GetString("Sound"));
         Assert.Equal("enabled", PlayerPrefs.GetString("Music"));
     }
 
@@ -213,6 +213,12 @@ public class MenuTests : SceneTest
         Engine.Frame(0.1f);
         Assert.False(levels.Lockimage.activeSelf);
         Assert.True(levels.slectbtn.activeSelf);
+
+        // Plane 2 follows its own lock, Lockimage1.
+        levels.prev();
+        Engine.Frame(0.1f);
+        Assert.False(levels.slectbtn.activeSelf);
+        Assert.True(levels.plane2.activeSelf);
     }
 
     [Fact]
