@@ -1,7 +1,6 @@
 // The game's four scenes, built in code as the engine would load them from the scene files,
-// which are not part of this project: the objects, tags, fields and scene values that
-// ../shared/JOBS.md lists. Fields that a scene leaves out get blank objects from the engine
-// stand-in.
+// which are not part of this project: the objects, tags, fields and scene values that the
+// scripts rely on. Fields that a scene leaves out get blank objects from the engine stand-in.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

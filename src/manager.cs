@@ -124,7 +124,7 @@ public class manager : MonoBehaviour {
 	}
 	void Update()
 	{
-		Screen.sleepTimeout = (-1);
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// Pause, fail and completion all stop the clock both by clearing timeplay and by setting
 		// the time scale to zero.
